@@ -150,8 +150,6 @@ public class Manager : MonoBehaviour
             // 0 to Count - 1.
             random = Random.Range(0, preguntas.Count);
 
-            string[] respuestas = new string[3];
-
             string fotoSemilla = preguntas[random].getFotoSemilla();
             // These two seeds are shown with dedicated scene objects instead of a loaded sprite,
             // so the shared Image is hidden and the other special object switched off; every
@@ -179,7 +177,7 @@ public class Manager : MonoBehaviour
            
             // The array is used by reference and only read; the three labels are filled in its
             // stored order.
-            respuestas = preguntas[random].getRespuestas();
+            string[] respuestas = preguntas[random].getRespuestas();
 
 
             Respuesta1.text = respuestas[0];
@@ -203,8 +201,7 @@ public class Manager : MonoBehaviour
     /// </summary>
     public void Boton1()
     {
-        string textoBoton1 = Respuesta1.text;
-        if (textoBoton1 == (respCorrec))
+        if (Respuesta1.text == respCorrec)
         {
             Aciertos++;
         }
@@ -216,8 +213,7 @@ public class Manager : MonoBehaviour
 
     public void Boton2()
     {
-        string textoBoton2 = Respuesta2.text;
-        if (textoBoton2 == (respCorrec))
+        if (Respuesta2.text == respCorrec)
         {
             Aciertos++;
         }
@@ -229,8 +225,7 @@ public class Manager : MonoBehaviour
 
     public void Boton3()
     {
-        string textoBoton3 = Respuesta3.text;
-        if (textoBoton3 == (respCorrec))
+        if (Respuesta3.text == respCorrec)
         {
             Aciertos++;
         }
